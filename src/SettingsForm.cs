@@ -175,8 +175,14 @@ namespace ClanTreasury2
 
         private void button_Defaults_Click(object sender, EventArgs e)
         {
+            // Only shows the defaults: what is in force stays until "Сохранить".
+            Settings inForce = new Settings();
+            inForce.GetValuesFromClasses();
             new Settings().SetDefaults();
             ShowValues();
+            inForce.SetClassPrice();
+            inForce.SetClassNalogi();
+            inForce.SetClassAppOptions();
         }
     }
 }

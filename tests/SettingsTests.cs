@@ -51,20 +51,31 @@ namespace ClanTreasury2.Tests
         }
 
         [Fact]
-        public void Defaults_PutsTheDefaultValuesInForceAndShowsThem()
+        public void Defaults_ShowsTheDefaultValuesAndOnlySavePutsThemInForce()
         {
-            Price.PriceFishOsetr = 99;
-            AppOptions.App_PrintPrices = false;
-            using (SettingsForm form = new SettingsForm())
+            try
             {
-                form.Show();
-                Assert.Equal("99", Value(form, "PriceFishOsetr").Value);
-                ((Button)form.Controls["button_Defaults"]).PerformClick();
+                Price.PriceFishOsetr = 99;
+                AppOptions.App_PrintPrices = false;
+                using (SettingsForm form = new SettingsForm())
+                {
+                    form.Show();
+                    Assert.Equal("99", Value(form, "PriceFishOsetr").Value);
+                    ((Button)form.Controls["button_Defaults"]).PerformClick();
 
-                Assert.Equal(34m, Price.PriceFishOsetr);
-                Assert.True(AppOptions.App_PrintPrices);
-                Assert.Equal("34", Value(form, "PriceFishOsetr").Value);
-                Assert.True(((CheckBox)form.Controls["checkBox_PrintPrices"]).Checked);
+                    Assert.Equal("34", Value(form, "PriceFishOsetr").Value);
+                    Assert.True(((CheckBox)form.Controls["checkBox_PrintPrices"]).Checked);
+                    Assert.Equal(99m, Price.PriceFishOsetr);
+                    Assert.False(AppOptions.App_PrintPrices);
+
+                    ((Button)form.Controls["button_Save"]).PerformClick();
+                    Assert.Equal(34m, Price.PriceFishOsetr);
+                    Assert.True(AppOptions.App_PrintPrices);
+                }
+            }
+            finally
+            {
+                File.Delete(AppOptions.SaveFilePath);
             }
         }
     }
