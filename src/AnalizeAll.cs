@@ -64,6 +64,7 @@ namespace ClanTreasury2
             // The log is read as Windows-1251 so the Cyrillic keywords it searches for can match.
             StreamReader sr = new StreamReader(Filepath, System.Text.Encoding.GetEncoding(1251));
 
+            using (sr)
             while((str=sr.ReadLine()) != null)
             {
                 if (str.Length != 0)
@@ -473,7 +474,8 @@ namespace ClanTreasury2
                     else if (str.IndexOf("покупка в лавке") > 0)
                     {
                         // Shop purchases and sales are counted without finding a member. These
-                        // lines add to the treasury-wide intake totals only.
+                        // lines add to the treasury-wide totals only: a purchase to the intake,
+                        // a sale to what was given out or sold.
                         str_handled++;
                         Kazna.pFish_All_v_kaznu++;
                     }
@@ -485,7 +487,7 @@ namespace ClanTreasury2
                     else if (str.IndexOf("продажа в аптеке") > 0)
                     {
                         str_handled++;
-                        Kazna.pElixir_All_v_kaznu++;
+                        Kazna.pElixir_All_iz_kazni++;
                     }
                     else if (str.IndexOf("сдача в магазин") > 0)
                     {
@@ -503,8 +505,8 @@ namespace ClanTreasury2
                 }//str.length !=0
             }//ReadLine 
 
-            // The reader is closed only on the normal path. An exception thrown outside the try
-            // blocks leaves the file open.
+            // The using above closes the reader also when an exception thrown outside the try
+            // blocks stops the analysis.
             sr.Close();   //закрываем ридер, закрываем файловый поток
             GC.Collect();
             GC.WaitForPendingFinalizers();

@@ -297,14 +297,17 @@ namespace ClanTreasury2 {
 
     /// <summary>
     /// Shared handler for all category checkboxes: it shows a checked box in bold. A new Font is
-    /// built from the current one each time.
+    /// built from the current one each time, and the box's own previous Font is disposed; one
+    /// that it inherits from the window stays.
     /// </summary>
     private void checkBox_CheckedChanged(object sender, System.EventArgs e) {
       var checkBox = (CheckBox)sender;
+      var previousFont = checkBox.Font;
       if (checkBox.Checked)
         checkBox.Font = new Font(checkBox.Font, FontStyle.Bold);
       else
         checkBox.Font = new Font(checkBox.Font, FontStyle.Regular);
+      if (previousFont != Font) previousFont.Dispose();
     }
   }
 }
