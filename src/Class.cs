@@ -385,7 +385,7 @@ namespace ClanTreasury2
             // cast, and ip2.NickName then throws NullReferenceException. Sorting a list of Pers
             // therefore orders members by nickname using the current culture's string comparison.
             Pers ip2 = (Pers)obj;
-            return string.Compare( this.NickName, ip2.NickName ); ;
+            return string.Compare( this.NickName, ip2.NickName );
         }
 	}
 
@@ -402,12 +402,9 @@ namespace ClanTreasury2
         {
             get
             {
-                string s = "";
                 // Only the Seconds component and the Milliseconds component of the span are shown.
                 // For example, 2.045 s reads "2.045", with milliseconds padded to three digits.
-                int ms = time.Seconds;
-                s = ms.ToString( ) + "." + time.Milliseconds.ToString( "D3" );
-                return s;
+                return time.Seconds.ToString( ) + "." + time.Milliseconds.ToString( "D3" );
             }
         }
 
