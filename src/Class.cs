@@ -195,168 +195,140 @@ namespace ClanTreasury2
         {
             get
             {
-                decimal dollars = 0;
-                // Each count is cast to decimal before multiplying, so the products and sums are
+                // Each count becomes a decimal before multiplying, so the products and sums are
                 // exact decimal arithmetic. Values too large for decimal throw OverflowException
                 // rather than wrapping.
-                dollars = (decimal)pChel_20 * Price.PriceChel_20 + (decimal)pChel_40 * Price.PriceChel_40 +
-                          (decimal)pOrk_20 * Price.PriceOrk_20 + (decimal)pOrk_40 * Price.PriceOrk_40 +
-                          (decimal)pElf_20 * Price.PriceElf_20 + (decimal)pElf_40 * Price.PriceElf_40;
-                return dollars;
+                return pChel_20 * Price.PriceChel_20 + pChel_40 * Price.PriceChel_40 +
+                          pOrk_20 * Price.PriceOrk_20 + pOrk_40 * Price.PriceOrk_40 +
+                          pElf_20 * Price.PriceElf_20 + pElf_40 * Price.PriceElf_40;
             }
         }
         public decimal Dolg_za_StatovieElki
         {
             get
             {
-                decimal dollars = 0;
-                dollars = (decimal)pChelSila3 * Price.PriceChelSila3 + (decimal)pChelLovka3 * Price.PriceChelLovka3 + (decimal)pChelUdacha5 * Price.PriceChelUdacha5 +
-                          (decimal)pOrkSila5 * Price.PriceOrkSila5 + (decimal)pOrkLovka3 * Price.PriceOrkLovka3 + (decimal)pOrkUdacha3 * Price.PriceOrkUdacha3 +
-                          (decimal)pElfSila3 * Price.PriceElfSila3 + (decimal)pElfLovka5 * Price.PriceElfLovka5 + (decimal)pElfUdacha3 * Price.PriceElfUdacha3;
-                return dollars;
+                return pChelSila3 * Price.PriceChelSila3 + pChelLovka3 * Price.PriceChelLovka3 + pChelUdacha5 * Price.PriceChelUdacha5 +
+                          pOrkSila5 * Price.PriceOrkSila5 + pOrkLovka3 * Price.PriceOrkLovka3 + pOrkUdacha3 * Price.PriceOrkUdacha3 +
+                          pElfSila3 * Price.PriceElfSila3 + pElfLovka5 * Price.PriceElfLovka5 + pElfUdacha3 * Price.PriceElfUdacha3;
             }
         }
         public decimal Dolg_za_Chashki
         {
             get
             {
-                decimal dollars = 0;
-                dollars = (decimal)pChashka * Price.PriceChashka + (decimal)pGlotok * Price.PriceGlotok;
-                return dollars;
+                return pChashka * Price.PriceChashka + pGlotok * Price.PriceGlotok;
             }
         }
         public decimal Dolg_za_Ribu
         {
             get
             {
-                decimal dollars = 0;
-                dollars = (decimal)pFishErsh * Price.PriceFishErsh + (decimal)pFishPlotva * Price.PriceFishPlotva +
-                            (decimal)pFishKaras * Price.PriceFishKaras + (decimal)pFishKarp * Price.PriceFishKarp +
-                            (decimal)pFishShuka * Price.PriceFishShuka + (decimal)pFishSom * Price.PriceFishSom + (decimal)pFishOsetr * Price.PriceFishOsetr;
-                return dollars;
+                return pFishErsh * Price.PriceFishErsh + pFishPlotva * Price.PriceFishPlotva +
+                            pFishKaras * Price.PriceFishKaras + pFishKarp * Price.PriceFishKarp +
+                            pFishShuka * Price.PriceFishShuka + pFishSom * Price.PriceFishSom + pFishOsetr * Price.PriceFishOsetr;
             }
         }
         public decimal Dolg_za_Vozvrashennuyu_Ribu
         {
             get
             {
-                decimal dollars = 0;
                 // Returned fish is valued at the same Price rates as taken fish but without the
                 // tax. The totals subtract it, so returning a fish cancels its price while the tax
                 // paid on taking it remains.
-                dollars = (decimal)p_vkaznu_FishErsh * Price.PriceFishErsh + (decimal)p_vkaznu_FishPlotva * Price.PriceFishPlotva +
-                  (decimal)p_vkaznu_FishKaras * Price.PriceFishKaras + (decimal)p_vkaznu_FishKarp * Price.PriceFishKarp +
-                  (decimal)p_vkaznu_FishShuka * Price.PriceFishShuka + (decimal)p_vkaznu_FishSom * Price.PriceFishSom + (decimal)p_vkaznu_FishOsetr * Price.PriceFishOsetr;
-                return dollars;
+                return p_vkaznu_FishErsh * Price.PriceFishErsh + p_vkaznu_FishPlotva * Price.PriceFishPlotva +
+                  p_vkaznu_FishKaras * Price.PriceFishKaras + p_vkaznu_FishKarp * Price.PriceFishKarp +
+                  p_vkaznu_FishShuka * Price.PriceFishShuka + p_vkaznu_FishSom * Price.PriceFishSom + p_vkaznu_FishOsetr * Price.PriceFishOsetr;
             }
         }
         public decimal Dolg_za_DT
         {
             get
             {
-                decimal dollars = 0;
                 // Taken currency is owed one to one. Its taxes are added separately in
                 // Dolg_Summary.
-                dollars = this.vzyalDT;
-                return dollars;
+                return this.vzyalDT;
             }
         }
         public decimal Dolg_za_Vozvrashennuyu_Mebel
         {
             get
             {
-                decimal dollars = 0;
                 // Furniture is only ever returned, never taken, so this amount is only a credit
                 // that the totals subtract.
-                dollars = (decimal)p_vkaznu_Mebel_Stol * Price.PriceMebel_Stol + (decimal)p_vkaznu_Mebel_Krovat * Price.PriceMebel_Krovat +
-                            (decimal)p_vkaznu_Mebel_Kreslo * Price.PriceMebel_Kreslo + (decimal)p_vkaznu_Mebel_Stul * Price.PriceMebel_Stul +
-                            (decimal)p_vkaznu_Mebel_Lavka * Price.PriceMebel_Lavka;
-                return dollars;
+                return p_vkaznu_Mebel_Stol * Price.PriceMebel_Stol + p_vkaznu_Mebel_Krovat * Price.PriceMebel_Krovat +
+                            p_vkaznu_Mebel_Kreslo * Price.PriceMebel_Kreslo + p_vkaznu_Mebel_Stul * Price.PriceMebel_Stul +
+                            p_vkaznu_Mebel_Lavka * Price.PriceMebel_Lavka;
             }
         }
         public decimal Dolg_za_Orbi
         {
             get
             {
-                decimal dollars = 0;
                 // Orbs are charged only their tax from Nalog. There is no orb price in Price, and
                 // there is no Nalog_za_Orbi, so orbs add nothing more to the totals.
-                dollars = (decimal)p_Orb_Golema * Nalog.NalogOrbGolema + (decimal)p_Orb_Zmei * Nalog.NalogOrbZmei +
-                                        (decimal)p_Orb_Kislotnika * Nalog.NalogOrbKislotnika + (decimal)p_Orb_Leprekona * Nalog.NalogOrbLeprekona +
-                                        (decimal)p_Orb_Chuvstv * Nalog.NalogOrbChuvstv + (decimal)p_Orb_Poryadka * Nalog.NalogOrbPoryadka +
-                                        (decimal)p_Orb_Prirody * Nalog.NalogOrbPrirody + (decimal)p_Orb_Ravnovesia * Nalog.NalogOrbRavnovesia +
-                                        (decimal)p_Orb_Razuma * Nalog.NalogOrbRazuma + (decimal)p_Orb_Xaosa * Nalog.NalogOrbXaosa;
-                return dollars;
+                return p_Orb_Golema * Nalog.NalogOrbGolema + p_Orb_Zmei * Nalog.NalogOrbZmei +
+                                        p_Orb_Kislotnika * Nalog.NalogOrbKislotnika + p_Orb_Leprekona * Nalog.NalogOrbLeprekona +
+                                        p_Orb_Chuvstv * Nalog.NalogOrbChuvstv + p_Orb_Poryadka * Nalog.NalogOrbPoryadka +
+                                        p_Orb_Prirody * Nalog.NalogOrbPrirody + p_Orb_Ravnovesia * Nalog.NalogOrbRavnovesia +
+                                        p_Orb_Razuma * Nalog.NalogOrbRazuma + p_Orb_Xaosa * Nalog.NalogOrbXaosa;
             }
         }
         public decimal Dolg_Summary
         {
             get
             {
-                decimal dollars = 0;
                 // Full balance owed to the treasury, including currency: what was taken plus its
                 // taxes, minus credits for returned fish, returned furniture and deposited
                 // currency. A negative result means the treasury owes the member. For example,
                 // vzyalDT = 200, both DT rates 5, items with price and tax 50 and polojilDT = 100
                 // give 200 + 10 + 10 + 50 - 100 = 170.
-                dollars = this.Dolg_za_DT + this.Nalog_za_DT + this.Nalog_za_PeredachuDT + this.Dolg_za_Ustalki + this.Nalog_za_Ustalki + this.Dolg_za_Ribu + this.Nalog_za_Ribu + this.Dolg_za_StatovieElki + this.Nalog_za_StatovieElki + this.Dolg_za_Chashki + this.Nalog_za_Chashki + this.Dolg_za_Orbi - this.Dolg_za_Vozvrashennuyu_Ribu - this.Dolg_za_Vozvrashennuyu_Mebel - this.polojilDT;
-                return dollars;
+                return this.Dolg_za_DT + this.Nalog_za_DT + this.Nalog_za_PeredachuDT + this.Dolg_za_Ustalki + this.Nalog_za_Ustalki + this.Dolg_za_Ribu + this.Nalog_za_Ribu + this.Dolg_za_StatovieElki + this.Nalog_za_StatovieElki + this.Dolg_za_Chashki + this.Nalog_za_Chashki + this.Dolg_za_Orbi - this.Dolg_za_Vozvrashennuyu_Ribu - this.Dolg_za_Vozvrashennuyu_Mebel - this.polojilDT;
             }
         }
         public decimal Dolg_Summary_bez_kazni
         {
             get
             {
-                decimal dollars = 0;
                 // Same balance as Dolg_Summary but without any currency term: vzyalDT, its two
                 // taxes and polojilDT are all left out. Keep the item terms of the two sums in
                 // step when adding a category.
-                dollars = this.Dolg_za_Ustalki + this.Nalog_za_Ustalki + this.Dolg_za_Ribu + this.Nalog_za_Ribu + this.Dolg_za_StatovieElki + this.Nalog_za_StatovieElki + this.Dolg_za_Chashki + this.Nalog_za_Chashki + this.Dolg_za_Orbi - this.Dolg_za_Vozvrashennuyu_Ribu - this.Dolg_za_Vozvrashennuyu_Mebel;
-                return dollars;
+                return this.Dolg_za_Ustalki + this.Nalog_za_Ustalki + this.Dolg_za_Ribu + this.Nalog_za_Ribu + this.Dolg_za_StatovieElki + this.Nalog_za_StatovieElki + this.Dolg_za_Chashki + this.Nalog_za_Chashki + this.Dolg_za_Orbi - this.Dolg_za_Vozvrashennuyu_Ribu - this.Dolg_za_Vozvrashennuyu_Mebel;
             }
         }
         public decimal Nalog_za_Ustalki
         {
             get
             {
-                decimal dollars = 0;
                 // Per-unit tax amounts, unlike the percent rates used for currency. The total tax
                 // is count times the rate for each kind.
-                dollars = (decimal)pChel_20 * Nalog.NalogChel_20 + (decimal)pChel_40 * Nalog.NalogChel_40 +
-                          (decimal)pOrk_20 * Nalog.NalogOrk_20 + (decimal)pOrk_40 * Nalog.NalogOrk_40 +
-                          (decimal)pElf_20 * Nalog.NalogElf_20 + (decimal)pElf_40 * Nalog.NalogElf_40;
-                return dollars;
+                return pChel_20 * Nalog.NalogChel_20 + pChel_40 * Nalog.NalogChel_40 +
+                          pOrk_20 * Nalog.NalogOrk_20 + pOrk_40 * Nalog.NalogOrk_40 +
+                          pElf_20 * Nalog.NalogElf_20 + pElf_40 * Nalog.NalogElf_40;
             }
         }
         public decimal Nalog_za_StatovieElki
         {
             get
             {
-                decimal dollars = 0;
-                dollars = (decimal)pChelSila3 * Nalog.NalogChelSila3 + (decimal)pChelLovka3 * Nalog.NalogChelLovka3 + (decimal)pChelUdacha5 * Nalog.NalogChelUdacha5 +
-                              (decimal)pOrkSila5 * Nalog.NalogOrkSila5 + (decimal)pOrkLovka3 * Nalog.NalogOrkLovka3 + (decimal)pOrkUdacha3 * Nalog.NalogOrkUdacha3 +
-                              (decimal)pElfSila3 * Nalog.NalogElfSila3 + (decimal)pElfLovka5 * Nalog.NalogElfLovka5 + (decimal)pElfUdacha3 * Nalog.NalogElfUdacha3;
-                return dollars;
+                return pChelSila3 * Nalog.NalogChelSila3 + pChelLovka3 * Nalog.NalogChelLovka3 + pChelUdacha5 * Nalog.NalogChelUdacha5 +
+                              pOrkSila5 * Nalog.NalogOrkSila5 + pOrkLovka3 * Nalog.NalogOrkLovka3 + pOrkUdacha3 * Nalog.NalogOrkUdacha3 +
+                              pElfSila3 * Nalog.NalogElfSila3 + pElfLovka5 * Nalog.NalogElfLovka5 + pElfUdacha3 * Nalog.NalogElfUdacha3;
             }
         }
         public decimal Nalog_za_Chashki
         {
             get
             {
-                decimal dollars = 0;
-                dollars = (decimal)pChashka * Nalog.NalogChashka + (decimal)pGlotok * Nalog.NalogGlotok;
-                return dollars;
+                return pChashka * Nalog.NalogChashka + pGlotok * Nalog.NalogGlotok;
             }
         }
         public decimal Nalog_za_Ribu
         {
             get
             {
-                decimal dollars = 0;
-                dollars = (decimal)pFishErsh * Nalog.NalogFishErsh + (decimal)pFishPlotva * Nalog.NalogFishPlotva +
-                          (decimal)pFishKaras * Nalog.NalogFishKaras + (decimal)pFishKarp * Nalog.NalogFishKarp +
-                          (decimal)pFishShuka * Nalog.NalogFishShuka + (decimal)pFishSom * Nalog.NalogFishSom + (decimal)pFishOsetr * Nalog.NalogFishOsetr;
-                return dollars;
+                return pFishErsh * Nalog.NalogFishErsh + pFishPlotva * Nalog.NalogFishPlotva +
+                          pFishKaras * Nalog.NalogFishKaras + pFishKarp * Nalog.NalogFishKarp +
+                          pFishShuka * Nalog.NalogFishShuka + pFishSom * Nalog.NalogFishSom + pFishOsetr * Nalog.NalogFishOsetr;
             }
         }
         public decimal Nalog_za_DT
