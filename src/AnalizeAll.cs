@@ -566,8 +566,6 @@ namespace ClanTreasury2
             // A linear search. Each match moves that member's firsttime to the current line's
             // date, which follows the newest-first order. A new member gets the current date as
             // both ends of their range.
-            int RetValue;
-
             for (int i = 0; i < PersList.Count; i++)
             {
                 if (((Pers)PersList[i]).NickName == pName)
@@ -579,8 +577,7 @@ namespace ClanTreasury2
             PersList.Add(new Pers(pName));
             ((Pers)PersList[PersList.Count-1]).lasttime = Date();
             ((Pers)PersList[PersList.Count - 1]).firsttime = Date();
-            RetValue = PersList.Count - 1;
-            return RetValue;
+            return PersList.Count - 1;
         }
 
         /// <summary>
@@ -607,10 +604,7 @@ namespace ClanTreasury2
         /// </summary>
         private static string Date()
         {
-            string DateStr = str;
-            DateStr = DateStr.Substring(0, DateStr.IndexOf(' '));
-
-            return DateStr;
+            return str.Substring(0, str.IndexOf(' '));
         }
 
 
