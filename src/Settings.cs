@@ -10,7 +10,7 @@ namespace ClanTreasury2
     [Serializable]
     class Settings
     {
-        // Price.cs
+        // Price
         private decimal PriceChel_20;
         private decimal PriceChel_40;
         private decimal PriceChelSila3;
@@ -41,7 +41,7 @@ namespace ClanTreasury2
         private decimal PriceMebel_Stul;
         private decimal PriceMebel_Lavka;
 
-        // Nalog.cs
+        // Nalog
         private decimal NalogDT;
         private decimal NalogZaPeredachuDT;
         private decimal NalogChel_20;
@@ -79,7 +79,7 @@ namespace ClanTreasury2
         private decimal NalogOrbRazuma;
         private decimal NalogOrbXaosa;
 
-        // AppOptions.cs
+        // AppOptions
         private bool App_ShowZastavka;
         private bool App_FirstAndLastDate;
         private bool App_FirstAndLastLogDate;
@@ -124,7 +124,7 @@ namespace ClanTreasury2
             PriceMebel_Stul = 2.5m;
             PriceMebel_Lavka = 2.5m;
 
-            // Nalog.cs
+            // Nalog
             NalogDT = 15;
             NalogZaPeredachuDT = 0;
             NalogChel_20 = 0.08m;
@@ -162,7 +162,7 @@ namespace ClanTreasury2
             NalogOrbRazuma = 15;
             NalogOrbXaosa = 15;
 
-            // AppOptions.cs
+            // AppOptions
             App_ShowZastavka = true;
             App_FirstAndLastDate = true;
             App_FirstAndLastLogDate = true;
@@ -181,7 +181,7 @@ namespace ClanTreasury2
         /// </summary>
         public void SetClassPrice()
         {
-            // Price.cs
+            // Price
             Price.PriceChel_20 = this.PriceChel_20;
             Price.PriceChel_40 = this.PriceChel_40;
             Price.PriceChelSila3 = this.PriceChelSila3;
@@ -219,7 +219,7 @@ namespace ClanTreasury2
         /// </summary>
         public void SetClassNalogi()
         {
-            // Nalog.cs
+            // Nalog
             Nalog.NalogDT = this.NalogDT;
             Nalog.NalogZaPeredachuDT = this.NalogZaPeredachuDT;
             Nalog.NalogChel_20 = this.NalogChel_20;
@@ -263,7 +263,7 @@ namespace ClanTreasury2
         /// </summary>
         public void SetClassAppOptions()
         {
-            // AppOptions.cs
+            // AppOptions
             AppOptions.App_ShowZastavka = this.App_ShowZastavka;
             AppOptions.App_FirstAndLastDate = this.App_FirstAndLastDate;
             AppOptions.App_FirstAndLastLogDate = this.App_FirstAndLastLogDate;
@@ -278,7 +278,7 @@ namespace ClanTreasury2
         /// </summary>
         public void GetValuesFromClasses()
         {
-            // Price.cs
+            // Price
             PriceChel_20 = Price.PriceChel_20;
             PriceChel_40 = Price.PriceChel_40;
             PriceChelSila3 = Price.PriceChelSila3;
@@ -309,7 +309,7 @@ namespace ClanTreasury2
             PriceMebel_Stul = Price.PriceMebel_Stul;
             PriceMebel_Lavka = Price.PriceMebel_Lavka;
 
-            // Nalog.cs
+            // Nalog
             NalogDT = Nalog.NalogDT;
             NalogZaPeredachuDT = Nalog.NalogZaPeredachuDT;
             NalogChel_20 = Nalog.NalogChel_20;
@@ -347,7 +347,7 @@ namespace ClanTreasury2
             NalogOrbRazuma = Nalog.NalogOrbRazuma;
             NalogOrbXaosa = Nalog.NalogOrbXaosa;
 
-            // AppOptions.cs
+            // AppOptions
             App_ShowZastavka = AppOptions.App_ShowZastavka;
             App_FirstAndLastDate = AppOptions.App_FirstAndLastDate;
             App_FirstAndLastLogDate = AppOptions.App_FirstAndLastLogDate;
