@@ -505,9 +505,6 @@ namespace ClanTreasury2
                 }//str.length !=0
             }//ReadLine 
 
-            // The using above closes the reader also when an exception thrown outside the try
-            // blocks stops the analysis.
-            sr.Close();   //закрываем ридер, закрываем файловый поток
             GC.Collect();
             GC.WaitForPendingFinalizers();
         }//Analize
